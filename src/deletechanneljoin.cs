@@ -24,9 +24,9 @@ namespace com.lanritro.nirvana.apps {
 		private void doit(String[] realmDetails) {
 			mySelf.constructSession( realmDetails );
 			try {
-				nChannelAttributes cattr  = new com.lanritro.nirvana.client.nChannelAttributes();
+				nChannelAttributes cattr  = new nChannelAttributes();
 				cattr.setName(chanName);
-				nChannelAttributes cattr2  = new com.lanritro.nirvana.client.nChannelAttributes();
+				nChannelAttributes cattr2  = new nChannelAttributes();
 				cattr2.setName(rchanName);
 				nChannel c = mySession.findChannel(cattr);
 				nChannel c2 = mySession.findChannel(cattr2);
